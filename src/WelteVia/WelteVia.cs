@@ -35,12 +35,12 @@ namespace WelteVia
         {
             try
             {
-                ushort i = USBWelsatoSDK.AvzFindDevice(ref _devices);
+                int i = USBWelsatoSDK.AvzFindDevice(ref _devices);
                 if (i == 1)
                 {
                     string[] _tmps = System.Text.Encoding.Default.GetString(_devices.DeviceList[0].nameDevice).Trim('\0').Split(' ');
                     _welsatoDeviceID = (Convert.ToInt32(_tmps[2]) - 1).ToString();
-                    ushort _openDevice = USBWelsatoSDK.AvzOpenDevice(Convert.ToUInt16(_welsatoDeviceID), this._windowHandle);
+                    int _openDevice = USBWelsatoSDK.AvzOpenDevice(Convert.ToUInt16(_welsatoDeviceID), this._windowHandle);
                     if (_openDevice == 0)
                     {
                         _connected = true;
@@ -71,7 +71,7 @@ namespace WelteVia
         {
             try
             {
-                var dev = USBWelsatoSDK.AvzCloseDevice(Convert.ToUInt16(_welsatoDeviceID));
+                USBWelsatoSDK.AvzCloseDevice(Convert.ToUInt16(_welsatoDeviceID));
                 _welsatoDeviceID = "-1";
                 _connected = false;
                 DisconnectedDevice(this, _idDevice);
