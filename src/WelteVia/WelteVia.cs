@@ -97,7 +97,7 @@ namespace WelteVia
             IntPtr feature2 = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.Feature)));
             IntPtr feature = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.Feature)));
             IntPtr packfeature = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.PackFeature)));
-            for (int i = 0; i < 1; ++i)
+            for (int i = 0; i < 2; ++i)
             {
                 USBWelsatoSDK.AvzGetImage(0, imagesrc1, ref flag);  //获取图像 读取特征值								
                 if (flag == 1)
@@ -105,9 +105,9 @@ namespace WelteVia
                     if (USBWelsatoSDK.AvzProcess(imagesrc1, feature, imagesrc2, true, true) == 0)  // 特征值转换
                     {
                         if (i == 0)
-                            feature1 = feature;
+                            System.Runtime.InteropServices.Marshal.StructureToPtr(System.Runtime.InteropServices.Marshal.PtrToStructure(feature, typeof(USBWelsatoSDK.Feature)), feature1, false);
                         else if (i == 1)
-                            feature2 = feature;
+                            System.Runtime.InteropServices.Marshal.StructureToPtr(System.Runtime.InteropServices.Marshal.PtrToStructure(feature, typeof(USBWelsatoSDK.Feature)), feature2, false);
                     }
                     else
                     {

@@ -117,9 +117,30 @@ namespace WelteVia.Tests
             PutFingerOnSensor(9);
             Assert.True(device.StartEnroll(1, 0));
 
-            Assert.Equal(new[] { "finger", "template", "finger", "template" }, notifications);
+            Assert.Equal(new[] { "finger", "finger", "template", "finger", "finger", "template" }, notifications);
             Assert.Equal(500, templates[0].Length);
             Assert.NotEqual(templates[0], templates[1]);
+            // The finger stays on the sensor for both captures, so both halves of the template hold its feature.
+            Assert.Equal(templates[0][..250], templates[0][250..]);
+        }
+
+        [Fact]
+        public void StartEnrollWithTheFingerLiftedBeforeTheSecondCaptureReportsHangUpAndReturnsFalse()
+        {
+            setenv("AVZ_DEVICES", "1", 1);
+            DeviceConnection device = CreateDevice("Reader 1");
+            var enrolled = new List<EnrollFingerUSBEventArgs>();
+            var errors = new List<DeviceConnErrorEventArgs>();
+            device.FingerOnDevice += (sender, e) => unsetenv("AVZ_FINGER");
+            device.EnrollFingerUSB += (sender, e) => enrolled.Add(e);
+            device.ErrorConnectingDevice += (sender, e) => errors.Add(e);
+            Assert.True(device.ConnectCOM());
+            PutFingerOnSensor(4);
+
+            Assert.False(device.StartEnroll(1, 0));
+
+            Assert.Empty(enrolled);
+            Assert.Equal("The device did not answer: the connection hung up.", Assert.Single(errors).Error);
         }
 
         [Theory]
