@@ -813,7 +813,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
@@ -829,7 +829,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
@@ -845,7 +845,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
@@ -866,7 +866,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
@@ -881,7 +881,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
@@ -896,7 +896,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
@@ -930,7 +930,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
@@ -945,7 +945,7 @@ namespace WelteVia
         {
             try
             {
-                throw new System.Exception(); ;
+                throw new System.Exception();
             }
             catch (Exception)
             {
