@@ -35,13 +35,13 @@ namespace WelteVia
         {
             try
             {
-                int i = USBWelsatoSDK.AvzFindDevice(ref _devices);
-                if (i == 1)
+                int deviceCount = USBWelsatoSDK.AvzFindDevice(ref _devices);
+                if (deviceCount == 1)
                 {
-                    string[] _tmps = System.Text.Encoding.Default.GetString(_devices.DeviceList[0].nameDevice).Trim('\0').Split(' ');
-                    _welsatoDeviceID = (Convert.ToInt32(_tmps[2]) - 1).ToString();
-                    int _openDevice = USBWelsatoSDK.AvzOpenDevice(Convert.ToUInt16(_welsatoDeviceID), this._windowHandle);
-                    if (_openDevice == 0)
+                    string[] nameParts = System.Text.Encoding.Default.GetString(_devices.DeviceList[0].nameDevice).Trim('\0').Split(' ');
+                    _welsatoDeviceID = (Convert.ToInt32(nameParts[2]) - 1).ToString();
+                    int openResult = USBWelsatoSDK.AvzOpenDevice(Convert.ToUInt16(_welsatoDeviceID), this._windowHandle);
+                    if (openResult == 0)
                     {
                         _connected = true;
                         ConnectedDevice(this, _idDevice);
