@@ -89,20 +89,20 @@ namespace WelteVia
         private byte[] EnrollUser()
         {
             var IMAGE_LEN = System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.ImageStruct));
-            ushort flag = 0;
+            ushort fingerOnDevice = 0;
 
-            IntPtr imagesrc1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(IMAGE_LEN);
-            IntPtr imagesrc2 = System.Runtime.InteropServices.Marshal.AllocHGlobal(IMAGE_LEN);
+            IntPtr imageIn = System.Runtime.InteropServices.Marshal.AllocHGlobal(IMAGE_LEN);
+            IntPtr imageBin = System.Runtime.InteropServices.Marshal.AllocHGlobal(IMAGE_LEN);
             IntPtr feature1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.Feature)));
             IntPtr feature2 = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.Feature)));
             IntPtr feature = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.Feature)));
             IntPtr packfeature = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(USBWelsatoSDK.PackFeature)));
             for (int i = 0; i < 2; ++i)
             {
-                USBWelsatoSDK.AvzGetImage(0, imagesrc1, ref flag);  //获取图像 读取特征值								
-                if (flag == 1)
+                USBWelsatoSDK.AvzGetImage(0, imageIn, ref fingerOnDevice);  //获取图像 读取特征值								
+                if (fingerOnDevice == 1)
                 {
-                    if (USBWelsatoSDK.AvzProcess(imagesrc1, feature, imagesrc2, true, true) == 0)  // 特征值转换
+                    if (USBWelsatoSDK.AvzProcess(imageIn, feature, imageBin, true, true) == 0)  // 特征值转换
                     {
                         if (i == 0)
                             System.Runtime.InteropServices.Marshal.StructureToPtr(System.Runtime.InteropServices.Marshal.PtrToStructure(feature, typeof(USBWelsatoSDK.Feature)), feature1, false);
@@ -111,8 +111,8 @@ namespace WelteVia
                     }
                     else
                     {
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal(imagesrc1);
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal(imagesrc2);
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(imageIn);
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(imageBin);
                         System.Runtime.InteropServices.Marshal.FreeHGlobal(feature1);
                         System.Runtime.InteropServices.Marshal.FreeHGlobal(feature2);
                         System.Runtime.InteropServices.Marshal.FreeHGlobal(feature);
@@ -122,8 +122,8 @@ namespace WelteVia
                 }
                 else
                 {
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal(imagesrc1);
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal(imagesrc2);
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(imageIn);
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(imageBin);
                     System.Runtime.InteropServices.Marshal.FreeHGlobal(feature1);
                     System.Runtime.InteropServices.Marshal.FreeHGlobal(feature2);
                     System.Runtime.InteropServices.Marshal.FreeHGlobal(feature);
@@ -139,8 +139,8 @@ namespace WelteVia
                 return ((USBWelsatoSDK.PackFeature)System.Runtime.InteropServices.Marshal.PtrToStructure(packfeature, typeof(USBWelsatoSDK.PackFeature))).template;
             else
             {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal(imagesrc1);
-                System.Runtime.InteropServices.Marshal.FreeHGlobal(imagesrc2);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(imageIn);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(imageBin);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(feature1);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(feature2);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(feature);
